@@ -391,6 +391,7 @@ namespace ATVLIFTTopologyPanel
         /// until PopulateReferenceDependancies clears it.
         /// </summary>
         bool isPartialFactoryMsgShown = false;
+        bool isUpdatingOptionBoardSlots = false;
 
         private const string deviceNamePATH = "MDL#Environment|CFG#ProjectInformation|ATB#DeviceName";
         private const string observerUserLevel = "observer";
@@ -893,9 +894,17 @@ namespace ATVLIFTTopologyPanel
         private void UpdateOptionBoardSlotsList()
         {
             // Slot 2 is rebuilt first because its contents depend on slot 1's SelectedIndex and
-            // Text. Those are read before slot 1's own list is cleared and refilled.
+            // Text. Those are read before slot 1's own list is cleared and refilled. Refreshing a
+            // list raises SelectedIndexChanged, which must not start another rebuild.
+            if (this.isUpdatingOptionBoardSlots)
+            {
+                return;
+            }
+
+            this.isUpdatingOptionBoardSlots = true;
             this.UpdateOptionBoardSlotList(this.comboBoxSlot2);
             this.UpdateOptionBoardSlotList(this.comboBoxSlot1);
+            this.isUpdatingOptionBoardSlots = false;
         }
 
         /// <summary>
@@ -946,8 +955,10 @@ namespace ATVLIFTTopologyPanel
             // Update display
             cm.Refresh();
             // The previous text is reselected by value. If it is no longer offered, IndexOf yields
-            // -1.
+            // -1 and the first item is taken. The combo is put on that position too, as the
+            // refresh may have left it with no selection.
             cm.Position = selectedDataSource.IndexOf(selectedItem);
+            comboBox.SelectedIndex = cm.Position;
         }
 
         /// <summary>
@@ -958,8 +969,13 @@ namespace ATVLIFTTopologyPanel
         private void OnComboSelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Only slot 1, slot 2 and the encoder combo are wired to this handler. The chosen text
-            // is pushed to the model before the settings are marked as modified.
+            // is pushed to the model before the settings are marked as modified. A combo left
+            // with no selection has nothing to push.
             ComboBox comboBox = (ComboBox)sender;
+            if (comboBox.SelectedIndex < 0)
+            {
+                return;
+            }
 
             if (comboBox == this.comboBoxSlot1 ||
                 comboBox == this.comboBoxSlot2)
