@@ -100,6 +100,14 @@ namespace ATVLIFTTopologyPanel.Tests
         }
 
         /// <summary>
+        /// The value of an environment model attribute, by the path below the environment brick.
+        /// </summary>
+        public string Environment(string elementPath)
+        {
+            return ElementPath.GetAttribute(HostModel.EnvironmentBrickPath + "|" + elementPath, this.Kernel).AsString();
+        }
+
+        /// <summary>
         /// Answers every partial factory settings warning that opens with the named button
         /// ("buttonYes" or "buttonNo"), from a timer, as a user's click does.
         /// </summary>
