@@ -1,4 +1,5 @@
 using ParametersManager.Architecture;
+using ParametersManager.Valorizations;
 using System.Windows.Forms;
 using Xunit;
 using static GUIDeviceLibrary.TopologyPanel.TopologyControl.TopologyEditionMode;
@@ -41,6 +42,10 @@ namespace ATVLIFTTopologyPanel.Tests
                 Assert.Equal("None", panel.Selected("comboBoxSlot2"));
                 Assert.Equal("None", panel.Model(HostModel.OB2 + "Name"));
                 Assert.Equal(8, panel.Items("comboBoxSlot1").Length);
+
+                ElementPath.GetAttribute(HostModel.TopologyBrickPath + "|" + HostModel.OB2 + "Name", panel.Kernel).ChangeFrom(null, "Relay Output");
+                Assert.Equal(-1, ((ComboBox)panel.Control("comboBoxSlot2")).SelectedIndex);
+                Assert.Equal("Relay Output", panel.Model(HostModel.OB2 + "Name"));
             }
         }
 

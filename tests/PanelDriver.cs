@@ -77,8 +77,17 @@ namespace ATVLIFTTopologyPanel.Tests
         {
             ComboBox combo = (ComboBox)this.Control(comboName);
             combo.SelectedIndex = combo.FindStringExact(text);
-            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(combo, new object[] { EventArgs.Empty });
+            this.Raise(comboName, "OnSelectionChangeCommitted", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Raises a control's event through its protected On... method, as Windows Forms does
+        /// for user input.
+        /// </summary>
+        public void Raise(string controlName, string onEventMethod, EventArgs e)
+        {
+            Control control = this.Control(controlName);
+            control.GetType().GetMethod(onEventMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
             Application.DoEvents();
         }
 
