@@ -383,6 +383,7 @@ namespace ATVLIFTTopologyPanel
         string currentEncoderValue = string.Empty;
         string currentPowerValue = string.Empty;
         string currentVoltageValue = string.Empty;
+        string currentFirmwareVersionValue = string.Empty;
 
         string textDeviceName = string.Empty;
         string[] tempFileInformation = new string[2];
@@ -606,6 +607,11 @@ namespace ATVLIFTTopologyPanel
             if (cmbVoltage.SelectedItem != null)
             {
                 currentVoltageValue = cmbVoltage.SelectedItem.ToString();
+            }
+
+            if (comboBoxVersion.SelectedItem != null)
+            {
+                currentFirmwareVersionValue = comboBoxVersion.SelectedItem.ToString();
             }
         }
 
@@ -1254,6 +1260,10 @@ namespace ATVLIFTTopologyPanel
             else if (cmbBox.Name == "cmbVoltage")
             {
                 currentValue = this.currentVoltageValue;
+            }
+            else if (cmbBox.Name == "comboBoxVersion")
+            {
+                currentValue = this.currentFirmwareVersionValue;
             }
 
             if (cmbBox.SelectedItem != null)

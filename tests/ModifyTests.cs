@@ -3,6 +3,7 @@ using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Attributes;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -69,6 +70,29 @@ namespace ATVLIFTTopologyPanel.Tests
                 panel.Pick("comboBoxEncoderSlot", "SinCos Encoder");
                 Assert.Equal(1, panel.WarningsAnswered);
                 Assert.Equal("SinCos Encoder", panel.Model(HostModel.EB + "Name"));
+            }
+        }
+
+        [Fact]
+        public void FirmwareChangeBeforeAnyLinkedChangeAsksTheWarning()
+        {
+            // A drive that offers no option boards: no linked selection changes, so the firmware
+            // stays open in Modify mode.
+            Kernel kernel = HostModel.CreateKernel(AppDomain.CurrentDomain.BaseDirectory);
+            foreach (IAttribute attribute in kernel.ElementsProvider.GetElement<ParametersManagerBrick>(HostModel.TopologyBrickPath).Values)
+            {
+                (attribute.AsObject() as List<string>)?.Clear();
+            }
+
+            using (PanelDriver panel = new PanelDriver(Modify, kernel))
+            {
+                Assert.True(panel.Control("comboBoxVersion").Enabled);
+                panel.AnswerWarnings("buttonYes");
+                panel.Pick("comboBoxVersion", "V3.6IEXX.Size5A");
+                Assert.Equal(1, panel.WarningsAnswered);
+                Assert.Equal("V3.6IEXX.Size5A", panel.Selected("comboBoxVersion"));
+                Assert.Equal(new[] { "All..", "ATVLIFT550N4S5A" }, panel.Items("comboBoxReference"));
+                Assert.Equal("red", panel.Marker("picBoxReferenceNotifier"));
             }
         }
 
