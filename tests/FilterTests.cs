@@ -4,7 +4,7 @@ using static GUIDeviceLibrary.TopologyPanel.TopologyControl.TopologyEditionMode;
 namespace ATVLIFTTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 2: firmware, reference, voltage and power narrow each other; markers and OK follow.
+    /// Firmware, reference, voltage and power narrow each other; markers and OK follow.
     /// </summary>
     public class FilterTests
     {

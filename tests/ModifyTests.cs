@@ -13,7 +13,7 @@ using static GUIDeviceLibrary.TopologyPanel.TopologyControl.TopologyEditionMode;
 namespace ATVLIFTTopologyPanel.Tests
 {
     /// <summary>
-    /// Jobs 5, 6 and 7: Modify mode with its partial factory settings warning, help, and close.
+    /// Modify mode with its partial factory settings warning, help, and close.
     /// </summary>
     public class ModifyTests
     {

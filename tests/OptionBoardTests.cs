@@ -7,7 +7,7 @@ using static GUIDeviceLibrary.TopologyPanel.TopologyControl.TopologyEditionMode;
 namespace ATVLIFTTopologyPanel.Tests
 {
     /// <summary>
-    /// Jobs 3 and 4: the option board slots, and what OK writes to the model.
+    /// The option board slots, and what OK writes to the model.
     /// </summary>
     public class OptionBoardTests
     {
