@@ -1087,8 +1087,7 @@ namespace ATVLIFTTopologyPanel
         private string CustomizeComboItem(bool reset, ComboBox comboBox, string item)
         {
             // The reset flag and the combo are not used, so the text is returned unchanged.
-            string returnString = item;
-            return returnString;
+            return item;
         }
 
         /// <summary>
