@@ -492,18 +492,18 @@ namespace ATVLIFTTopologyPanel
             // These board lists must be filled before the links below are registered.
             // UpdateOptionBoardSlotList and the encoder branch of NotificationLinkedDataHasChanged
             // read them. The "empty" placeholder is dropped so it is never offered as a board.
-            IAttribute att = ElementPath.GetExistingAttribute(SLOT_OB_NOTCLASSIFIED_BOARD_ITEMS_PATH, kernel);
+            IAttribute attOBNotClassified = ElementPath.GetExistingAttribute(SLOT_OB_NOTCLASSIFIED_BOARD_ITEMS_PATH, kernel);
             this.OB_ListOfgroupDeviceList.Clear();
-            this.OB_NotClassifiedDeviceList = (List<string>)att.AsObject();
+            this.OB_NotClassifiedDeviceList = (List<string>)attOBNotClassified.AsObject();
             this.OB_NotClassifiedDeviceList.Remove(INVARIANT_EMPTY_ITEM);
 
             // Builds one list per group, in the order of SLOT_OB_GROUPS_ITEMS_PATH. Each list has
             // no placeholder, no duplicates, and no Water Solution or Multi Pump entry. The same
             // cleanup is repeated whenever a slot list is rebuilt.
-            foreach (string path1 in SLOT_OB_GROUPS_ITEMS_PATH)
+            foreach (string groupItemsPath in SLOT_OB_GROUPS_ITEMS_PATH)
             {
-                IAttribute att1 = ElementPath.GetExistingAttribute(path1, kernel);
-                List<string> OBCLDeviceList = (List<string>)att1.AsObject();
+                IAttribute attGroupItems = ElementPath.GetExistingAttribute(groupItemsPath, kernel);
+                List<string> OBCLDeviceList = (List<string>)attGroupItems.AsObject();
                 OBCLDeviceList.Remove(INVARIANT_EMPTY_ITEM);
                 RemoveDuplicateItemsFromOBCLDeviceList(OBCLDeviceList);
 
@@ -516,8 +516,8 @@ namespace ATVLIFTTopologyPanel
                 this.OB_ListOfgroupDeviceList.Add(OBCLDeviceList);
             }
 
-            IAttribute att2 = ElementPath.GetExistingAttribute(SLOT_EB_NOTCLASSIFIED_BOARD_ITEMS_PATH, kernel);
-            this.EB_NotClassifiedDeviceList = (List<string>)att2.AsObject();
+            IAttribute attEBNotClassified = ElementPath.GetExistingAttribute(SLOT_EB_NOTCLASSIFIED_BOARD_ITEMS_PATH, kernel);
+            this.EB_NotClassifiedDeviceList = (List<string>)attEBNotClassified.AsObject();
             this.EB_NotClassifiedDeviceList.Remove(INVARIANT_EMPTY_ITEM);
 
             base.BuildLayout(context);
