@@ -1326,12 +1326,11 @@ namespace ATVLIFTTopologyPanel
         void Referece_Filter(object sender, System.EventArgs e)
         {
             ComboBox cmbBox = sender as System.Windows.Forms.ComboBox;
-            bool isPartialFactMsgShown = false;
+            bool isFilterSkipped = false;
 
-            // The local flag inverts the meaning of the field. If the warning was already
-            // accepted, the check is skipped and filtering runs. If the check runs and the user
-            // accepts, the field turns true and filtering runs. If the user answers No, or nothing
-            // differed from the baseline, the field stays false, the local flag turns true and
+            // If the warning was already accepted, the check is skipped and filtering runs. If the
+            // check runs and the user accepts, the field turns true and filtering runs. If the
+            // user answers No, or nothing differed from the baseline, the field stays false and
             // filtering is skipped. In Modify mode, filters therefore apply only after the partial
             // factory reset has been accepted.
             if (this.currentTopologyMode == TopologyControl.TopologyEditionMode.Modify && !isPartialFactoryMsgShown)
@@ -1339,11 +1338,11 @@ namespace ATVLIFTTopologyPanel
                 this.CheckForPartialFactorySetting(cmbBox);
                 if (!isPartialFactoryMsgShown)
                 {
-                    isPartialFactMsgShown = true;
+                    isFilterSkipped = true;
                 }
             }
 
-            if (!isPartialFactMsgShown)
+            if (!isFilterSkipped)
             {
                 if (cmbBox.Name == "comboBoxVersion" && cmbBox.SelectedItem != null)
                 {
