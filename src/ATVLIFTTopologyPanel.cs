@@ -1515,11 +1515,11 @@ namespace ATVLIFTTopologyPanel
                 // Keeps only references with both the chosen power and the current voltage. If
                 // exactly one real reference remains, it is selected and its firmwares are used;
                 // otherwise the firmwares of all remaining references are offered.
-                List<ReferenceInfo> refInfo = this.referenceFilterUtility.GetFilteredReferenceForSelectedPower(selectedPower, selecteVoltage);
+                List<ReferenceInfo> refInfoList = this.referenceFilterUtility.GetFilteredReferenceForSelectedPower(selectedPower, selecteVoltage);
                 List<string> firmWareList = null;
 
                 comboBoxReference.DataSource = null;
-                comboBoxReference.DataSource = refInfo;
+                comboBoxReference.DataSource = refInfoList;
                 comboBoxReference.DisplayMember = "Reference";
                 if (comboBoxReference.Items.Count == 2)
                 {
@@ -1533,7 +1533,7 @@ namespace ATVLIFTTopologyPanel
                 else
                 {
                     comboBoxReference.SelectedIndex = 0;
-                    firmWareList = this.referenceFilterUtility.GetFirmWareListForReference(refInfo);
+                    firmWareList = this.referenceFilterUtility.GetFirmWareListForReference(refInfoList);
                 }
                 if (firmWareList != null)
                 {
@@ -1575,7 +1575,7 @@ namespace ATVLIFTTopologyPanel
                 // once each, in reference order.
                 cmbVoltage.DataSource = null;
                 cmbVoltage.Items.Clear();
-                foreach (ReferenceInfo item in refInfo)
+                foreach (ReferenceInfo item in refInfoList)
                 {
                     if (!cmbVoltage.Items.Contains(item.Voltage))
                         cmbVoltage.Items.Add(item.Voltage);
@@ -1598,11 +1598,11 @@ namespace ATVLIFTTopologyPanel
             {
                 string seletedPower = cmbPower.SelectedItem.ToString();
                 // Mirrors SetFilterForPower with the roles of voltage and power swapped.
-                List<ReferenceInfo> refInfo = this.referenceFilterUtility.GetFilteredReferenceForSelectedVoltage(selectedVoltage, seletedPower);
+                List<ReferenceInfo> refInfoList = this.referenceFilterUtility.GetFilteredReferenceForSelectedVoltage(selectedVoltage, seletedPower);
                 List<string> firmWareList = null;
 
                 comboBoxReference.DataSource = null;
-                comboBoxReference.DataSource = refInfo;
+                comboBoxReference.DataSource = refInfoList;
                 comboBoxReference.DisplayMember = "Reference";
                 if (this.comboBoxReference.Items.Count == 2)
                 {
@@ -1616,7 +1616,7 @@ namespace ATVLIFTTopologyPanel
                 else
                 {
                     comboBoxReference.SelectedIndex = 0;
-                    firmWareList = this.referenceFilterUtility.GetFirmWareListForReference(refInfo);
+                    firmWareList = this.referenceFilterUtility.GetFirmWareListForReference(refInfoList);
                 }
 
                 if (firmWareList != null)
@@ -1656,7 +1656,7 @@ namespace ATVLIFTTopologyPanel
                 // are added once each, in reference order.
                 cmbPower.DataSource = null;
                 cmbPower.Items.Clear();
-                foreach (ReferenceInfo item in refInfo)
+                foreach (ReferenceInfo item in refInfoList)
                 {
                     if (!cmbPower.Items.Contains(item.Power))
                         cmbPower.Items.Add(item.Power);
